@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Net.Http;
 using System.Text;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using Plugin.DeviceInfo;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -12,19 +13,45 @@ using Xamarin.Essentials;
 
 namespace SelsaNix
 {
+    /// <summary>
+    /// Inside this namespace, this type takes precedence over Xamarin.Essentials.DeviceInfo, so the
+    /// unqualified name DeviceInfo here means this class.
+    /// </summary>
+    public class DeviceInfo
+    {
+        public string CurrentId { get; set; }
+        public string Idiom { get; set; }
+        public string Model { get; set; }
+        public string Platform { get; set; }
+        public string Version { get; set; }
+    }
+
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LordFlyoutPageDetail : ContentPage
     {
         /// <summary>
-        /// Builds the detail page: starts the event fetch, fills the three city carousels and hooks
-        /// up the hotel tile.
+        /// Builds the detail page: fills the header, starts the event fetch and the device info
+        /// post, fills the three city carousels and hooks up the hotel tile.
         /// </summary>
         public LordFlyoutPageDetail()
         {
             InitializeComponent();
+            // This has to come after InitializeComponent, because stkmain is created there and
+            // would be null before it. The image and title read ImagePath and Title from this
+            // item.
+            stkmain.BindingContext = new SlideModel()
+            {
+                ImagePath = "https://shop.example/xf/LordNityanand.PNG",
+                Title = "All glory to Lord Nityanand"
+            };
+            // This call is not awaited, so the constructor does not wait for it. The method
+            // contains no await, so it runs to the end before the constructor returns.
+            PharseUrl();
 
             // GetEventList is async void, so it runs only up to its first await and the
             // constructor carries on building the carousels while the request is in flight.
             GetEventList();
+            GetDeviceInfo();
 
             // Titles are paired by index with the file names in the next list, and the loop runs
             // over the titles' Count, so both lists must keep the same length and order.
@@ -64,6 +91,50 @@ namespace SelsaNix
             // Puri sights come from the base nearby-places folder, while Bhubaneswar and Cuttack
             // use their own subfolders below.
             TheCarousel.ItemsSource = slideModels;
+            TheCarousel.ItemTemplate = new DataTemplate(() =>
+            {
+                var btn = new Button
+                {
+                    Text = "Show >>",
+                    BackgroundColor = Color.Green,
+                    TextColor = Color.White,
+                    FontSize = 14,
+                    FontAttributes = FontAttributes.Bold,
+                    HeightRequest = 50,
+                    WidthRequest = 200,
+                };
+                // Mirror of the Bhubaneswar carousel: a card's button opens the nearby places
+                // page.
+                btn.Clicked += BtnNearByPlaces_Clicked;
+
+                var image = new Image
+                {
+                    HeightRequest = 250,
+                    WidthRequest = 250,
+                };
+                image.SetBinding(Image.SourceProperty, "ImagePath");
+
+                var label = new Label
+                {
+                    FontSize = 20,
+                    FontAttributes = FontAttributes.Bold,
+                    HorizontalTextAlignment = TextAlignment.Center
+                };
+                label.SetBinding(Label.TextProperty, "Title");
+
+                var stackLayout = new StackLayout
+                {
+                    Children =
+                    {
+                        image,
+                        label,
+                        btn
+                    },
+                    HorizontalOptions = LayoutOptions.Center
+                };
+
+                return stackLayout;
+            });
             // These Bhubaneswar titles pair by index with imageUrlpng, so any insert or removal
             // must be made in both lists.
             List<string> imageUrl = new List<string>
@@ -102,6 +173,54 @@ namespace SelsaNix
 
             }
             CarouselBBSR.ItemsSource = slideModels1;
+            // The template lambda runs once per realized card, so each card gets its own button
+            // and a fresh Clicked subscription.
+            CarouselBBSR.ItemTemplate = new DataTemplate(() =>
+            {
+                var btn = new Button
+                {
+                    Text = "Show >>",
+                    BackgroundColor = Color.Green,
+                    TextColor = Color.White,
+                    FontSize = 14,
+                    FontAttributes = FontAttributes.Bold,
+                    HeightRequest = 50,
+                    WidthRequest = 200,
+                };
+                // A Bhubaneswar card's button opens the Bhubaneswar page.
+                btn.Clicked += BtnBhubaneswar_Clicked;
+
+                var image = new Image
+                {
+                    HeightRequest = 250,
+                    WidthRequest = 250,
+                };
+                // SlideModel items expose ImagePath and Title; a missing property leaves the
+                // image or text empty rather than failing.
+                image.SetBinding(Image.SourceProperty, "ImagePath");
+
+                var label = new Label
+                {
+                    FontSize = 20,
+                    FontAttributes = FontAttributes.Bold,
+                    HorizontalTextAlignment = TextAlignment.Center
+                };
+                label.SetBinding(Label.TextProperty, "Title");
+
+                var stackLayout = new StackLayout
+                {
+                    Children =
+                    {
+                        image,
+                        label,
+                        btn
+                    },
+                    HorizontalOptions = LayoutOptions.Center
+                };
+
+                return stackLayout;
+            });
+
             // These Cuttack titles pair by index with imageUrlpng2 in the same way.
             List<string> imageUrl2 = new List<string>
             {
@@ -138,11 +257,66 @@ namespace SelsaNix
                 catch { }
             }
             CarouselCuttack.ItemsSource = slideModels2;
+            CarouselCuttack.ItemTemplate = new DataTemplate(CreateItemTemplate);
 
             // The hotel tile has no tap handling of its own, so it is made tappable here.
             var tapGestureRecognizer = new TapGestureRecognizer();
             tapGestureRecognizer.Tapped += OnHotelFrameTapped;
             HotelFrame.GestureRecognizers.Add(tapGestureRecognizer);
+        }
+
+        public async Task PharseUrl()
+        {
+
+            Uri myUri = new Uri("https://shop.example/ecom/waspitemdetail-12", UriKind.Absolute);
+            IDictionary<string, string> parsedValues = Xamarin.Forms.Build.Contoso.Notification.Notification.ParseQueryString(myUri.Query);
+            // Display parsed values.
+            foreach (KeyValuePair<string, string> kvp in parsedValues)
+            {
+                String key = kvp.Key;
+                String value = kvp.Value;
+                System.Diagnostics.Debug.WriteLine("Key : Value  {0}:{1}", key, value);
+            }
+
+
+        }
+
+        private View CreateItemTemplate()
+        {
+            var image = new Image
+            {
+                HeightRequest = 250,
+                WidthRequest = 250
+            };
+            // The path strings must match the SlideModel property names. A binding with a wrong
+            // name shows nothing and raises no error.
+            image.SetBinding(Image.SourceProperty, "ImagePath");
+
+            var title = new Label
+            {
+                FontSize = 20,
+                FontAttributes = FontAttributes.Bold,
+                HorizontalTextAlignment = TextAlignment.Center
+            };
+            title.SetBinding(Label.TextProperty, "Title");
+
+            var button = new Button
+            {
+                Text = "Show >>",
+                BackgroundColor = Color.Green,
+                TextColor = Color.White,
+                HeightRequest = 50,
+                WidthRequest = 200,
+                FontSize = 14,
+                FontAttributes = FontAttributes.Bold
+            };
+            button.Clicked += BtnCuttack_Clicked;
+
+            return new StackLayout
+            {
+                HorizontalOptions = LayoutOptions.Center,
+                Children = { image, title, button }
+            };
         }
 
         private async void OnHotelFrameTapped(object sender, EventArgs args)

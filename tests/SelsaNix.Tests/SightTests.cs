@@ -1,0 +1,50 @@
+using System.Linq;
+using Xamarin.Forms;
+using Xunit;
+
+namespace SelsaNix.Tests
+{
+    public class SightTests
+    {
+        [Fact] // J8
+        public void PuriSightSharesAndOpensItsLocationAndDetails()
+        {
+            using var phone = new PhoneSession();
+            phone.Tap("Share (PuriShare2)");
+            Assert.Contains("share: Shri Jagannath Temple, Puri https://www.shrine-portal.example/ShriJagannathTemple.aspx\n", phone.Printed);
+
+            Assert.Equal("=== LocationPage ===\nlabel: Puri Sea Beach\nweb: https://placeview.example/locationview/Default.aspx?sldeno=PuriLocation3\n",
+                phone.Tap("Location (PuriLocation3)"));
+            phone.Command("back");
+            Assert.Equal("=== PageDetails ===\nlabel: Swetaganga Tank\nweb: https://portal.example/webview/Default.aspx?sldeno=PuriLocation22\n",
+                phone.Tap("Details (PuriLocation22)"));
+        }
+
+        [Fact]
+        public void ShareOfAnUnknownSightSharesEmptyTexts()
+        {
+            using var phone = new PhoneSession();
+            var sights = (StackLayout)((ScrollView)((ContentPage)phone.Home).Content).Content;
+            var share = sights.Children.OfType<Grid>().SelectMany(grid => grid.Children).OfType<Button>().First();
+            share.ClassId = "PuriShare23";
+            // The screen was drawn before the change, so the button still reads PuriShare1 there.
+            phone.Tap("Share (PuriShare1)");
+            Assert.Contains("share:  \n", phone.Printed);
+        }
+
+        [Fact] // J12
+        public void BhubaneswarSightSharesAndOpensItsLocationAndDetails()
+        {
+            using var phone = new PhoneSession();
+            phone.Tap("Show >>", "label: Nandankanan Zoo");
+            phone.Tap("Share (BhubaneswarShare4)");
+            Assert.Contains("share: Lingaraja Temple https://tourguide.example/LingarajTemple.aspx\n", phone.Printed);
+
+            Assert.Equal("=== LocationPage ===\nlabel: \nweb: https://placeview.example/locationview/Default.aspx?sldeno=BhubaneswarShare4\n",
+                phone.Tap("Location (BhubaneswarShare4)"));
+            phone.Command("back");
+            Assert.Equal("=== PageDetails ===\nlabel: Lingaraja Temple\nweb: https://portal.example/webview/Default.aspx?sldeno=BhubaneswarShare4\n",
+                phone.Tap("Details (BhubaneswarShare4)"));
+        }
+    }
+}
