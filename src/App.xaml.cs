@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -13,6 +14,16 @@ namespace SelsaNix
             InitializeComponent();
 
             MainPage = new LordFlyoutPage();
+        }
+
+        /// <summary>
+        /// Where the setting SELSANIX_SERVICE_URL is set, its value takes the place of the web
+        /// service address's scheme and host; unset, the address stays as written.
+        /// </summary>
+        public static string ServiceUrl(string address)
+        {
+            string service = Environment.GetEnvironmentVariable("SELSANIX_SERVICE_URL");
+            return string.IsNullOrEmpty(service) ? address : service.TrimEnd('/') + new Uri(address).PathAndQuery;
         }
 
         protected override void OnStart()

@@ -28,7 +28,7 @@ namespace SelsaNix
         /// </summary>
         private async void GetHotelList()
         {
-            string chooseCatergoryUrl = "https://api.appvendor.example/api/templeguide/GetHotelList";
+            string chooseCatergoryUrl = App.ServiceUrl("https://api.appvendor.example/api/templeguide/GetHotelList");
             // Responses larger than 256000 bytes fail to buffer. The failure is caught below and
             // leaves no hotels shown.
             var client = new HttpClient() { BaseAddress = new Uri(chooseCatergoryUrl), MaxResponseContentBufferSize = 256000 };

@@ -330,7 +330,7 @@ namespace SelsaNix
         /// </summary>
         async void GetEventList()
         {
-            string baseUri = "https://api.shrine-service.example/api/purilord/GetNewEventList";
+            string baseUri = App.ServiceUrl("https://api.shrine-service.example/api/purilord/GetNewEventList");
 
             // A response over 256000 bytes makes the read throw, and the catch below then leaves
             // the grid empty.
@@ -700,7 +700,7 @@ namespace SelsaNix
             });
             var content = new StringContent(stringPayload, Encoding.UTF8, "application/json");
             HttpClient httpClient = new HttpClient();
-            string uri = "https://api.shrine-service.example/api/purilord/PostDeviceInfo";
+            string uri = App.ServiceUrl("https://api.shrine-service.example/api/purilord/PostDeviceInfo");
             var httpResponseMessage = await httpClient.PostAsync(uri, content);
             var apiResponse = httpResponseMessage.Content.ReadAsStringAsync().Result;
         }
