@@ -12,9 +12,30 @@ namespace SelsaNix
             InitializeComponent();
         }
 
-        void BtnShare_Clicked(System.Object sender, System.EventArgs e)
+        async void BtnShare_Clicked(System.Object sender, System.EventArgs e)
         {
             var temp = (sender as Button).ClassId;
+            string hName = "";
+            if (temp.Equals("CuttackShare1"))
+                hName = "Netaji Birth Place Museum";
+            else if (temp.Equals("CuttackShare2"))
+                hName = "Odisha Maritime Museum";
+            else if (temp.Equals("CuttackShare3"))
+                hName = "Dhabaleswar Island";
+            else if (temp.Equals("CuttackShare4"))
+                hName = "Mahanadi Barrage";
+            else if (temp.Equals("CuttackShare5"))
+                hName = "Barabati Stadium";
+            else if (temp.Equals("CuttackShare6"))
+                hName = "Cuttack Chandi Mandir";
+            // The link is the name without spaces on the guide's host; an unknown ClassId shares
+            // an empty name and link.
+            string loca = hName == "" ? "" : "https://tourguide.example/" + hName.Replace(" ", "") + ".aspx";
+            await Share.RequestAsync(new ShareTextRequest
+            {
+                Uri = loca,
+                Title = hName
+            });
         }
 
         void BtnLocation_Clicked(System.Object sender, System.EventArgs e)
@@ -34,9 +55,9 @@ namespace SelsaNix
         {
             Image source = (Image)sender;
             
-            // The place key is the image source's text minus its first five characters; Substring
-            // throws if that text is shorter than five.
-            Navigation.PushModalAsync(new PageDetails((source.Source).ToString().Substring(5)));
+            // The place key is the image source's text minus its first six characters ("File: ");
+            // Substring throws if that text is shorter than six.
+            Navigation.PushModalAsync(new PageDetails((source.Source).ToString().Substring(6)));
         }
     }
 }

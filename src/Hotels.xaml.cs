@@ -217,6 +217,7 @@ namespace SelsaNix
 
                     grid.Children.Add(frame1, 0, 0);
                     grid.Children.Add(frame2, 1, 0);
+                    grid.Children.Add(frame3, 2, 0);
 
 
                     // Fixed 250 by 188 request with AspectFill, so photos of any shape fill the
@@ -323,8 +324,15 @@ namespace SelsaNix
             }
         }
 
+        /// <summary>
+        /// Opens the location page of the key held in the hidden label of the location button,
+        /// field 6 of the record.
+        /// </summary>
         void Frame3Tapped(object sender, EventArgs args)
         {
+            var frame = (Frame)sender;
+            var label = (Label)((StackLayout)frame.Content).Children[1];
+            Navigation.PushModalAsync(new LocationPage(label.Text));
         }
     }
 }

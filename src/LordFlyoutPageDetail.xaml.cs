@@ -484,12 +484,13 @@ namespace SelsaNix
         }
 
         /// <summary>
-        /// Opens the details page with the image source text minus its first five characters.
+        /// Opens the details page with the image source text minus its first six characters, the
+        /// "File: " before the image's key.
         /// </summary>
         private void OnImageNameTapped(object sender, EventArgs args)
         {
             Image temp = ((Image)sender);
-            Navigation.PushModalAsync(new PageDetails(temp.Source.ToString().Substring(5)));
+            Navigation.PushModalAsync(new PageDetails(temp.Source.ToString().Substring(6)));
         }
 
         /// <summary>

@@ -13,7 +13,14 @@ namespace SelsaNix
 		public LordFlyoutPageFlyout ()
 		{
 			InitializeComponent ();
-
+            MenuItemsListView.ItemsSource = new[]
+            {
+                new MenuList("Puri"),
+                new MenuList("Bhubaneswar"),
+                new MenuList("Cuttack"),
+                new MenuList("Balasore"),
+                new MenuList("Baripada")
+            };
 		}
         void OnChatImageTapped(object sender, EventArgs args)
         {

@@ -13,8 +13,46 @@ namespace SelsaNix
             InitializeComponent();
         }
 
-        void BtnShare_Clicked(System.Object sender, System.EventArgs e)
+        async void BtnShare_Clicked(System.Object sender, System.EventArgs e)
         {
+            string title = ((Button)sender).ClassId;
+            string hName = "";
+            string loca = "";
+            if (title.Equals("NearbyPlacesShare1"))
+            {
+                hName = "Konark Sun Temple";
+                loca = "https://tourguide.example/KonarkSunTemple.aspx";
+            }
+            else if (title.Equals("NearbyPlacesShare2"))
+            {
+                hName = "Chandrabhaga beach";
+                loca = "https://tourguide.example/ChandrabhagaBeach.aspx";
+            }
+            else if (title.Equals("NearbyPlacesShare3"))
+            {
+                hName = "Nandankanan Zoological Park";
+                loca = "https://tourguide.example/NandankananZoologicalPark.aspx";
+            }
+            else if (title.Equals("NearbyPlacesShare4"))
+            {
+                hName = "Dhauli Shanti Stupa";
+                loca = "https://tourguide.example/DhauliShantiStupa.aspx";
+            }
+            else if (title.Equals("NearbyPlacesShare5"))
+            {
+                hName = "Chilika Lake";
+                loca = "https://tourguide.example/ChilikaLake.aspx";
+            }
+            else if (title.Equals("NearbyPlacesShare6"))
+            {
+                hName = "Kalijai Temple";
+                loca = "https://tourguide.example/KalijaiTemple.aspx";
+            }
+            await Share.RequestAsync(new ShareTextRequest
+            {
+                Uri = loca,
+                Title = hName
+            });
         }
 
 
@@ -29,6 +67,8 @@ namespace SelsaNix
 
         void BtnDetails_Clicked(System.Object sender, System.EventArgs e)
         {
+            string code = ((Button)sender).ClassId;
+            Navigation.PushModalAsync(new PageDetails(code));
         }
     }
 }

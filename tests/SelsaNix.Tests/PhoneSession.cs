@@ -36,11 +36,19 @@ namespace SelsaNix.Tests
         /// Taps the first numbered element whose line ends with the text (after the line ending
         /// with the given text, where one is given), and returns the screen after it.
         /// </summary>
-        public string Tap(string text, string after = null)
+        public string Tap(string text, string after = null) => TapMatch(Regex.Escape(text) + "$", after);
+
+        /// <summary>
+        /// Taps the numbered element that holds the line ending with the text, such as a list item
+        /// or a frame above its label.
+        /// </summary>
+        public string TapAbove(string text, string after = null) => TapMatch(@".*\n.*" + Regex.Escape(text) + "$", after);
+
+        string TapMatch(string pattern, string after)
         {
             int from = after == null ? 0 : Regex.Match(Screen, Regex.Escape(after) + "$", RegexOptions.Multiline).Index;
-            var tap = new Regex(@"^\s*\[(\d+)\] .*" + Regex.Escape(text) + "$", RegexOptions.Multiline).Match(Screen, from);
-            Assert.True(tap.Success, $"no '{text}' on the screen:\n{Screen}");
+            var tap = new Regex(@"^\s*\[(\d+)\] .*" + pattern, RegexOptions.Multiline).Match(Screen, from);
+            Assert.True(tap.Success, $"no '{pattern}' on the screen:\n{Screen}");
             return Command("tap " + tap.Groups[1].Value);
         }
 

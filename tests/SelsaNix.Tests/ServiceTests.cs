@@ -43,13 +43,15 @@ namespace SelsaNix.Tests
             using var service = new ServiceStandIn("", "Sea Breeze\tBy the beach\t-\t+911\t+912\tsea.jpg\tPuriLocation3\n"
                 + "Temple View\tNear the temple\t-\t+921\t+922\ttemple.jpg\tPuriLocation2\n");
             using var phone = new PhoneSession();
-            phone.Command("tap " + Regex.Match(phone.Screen, @"\[(\d+)\] frame\n  label: Hotels in Puri").Groups[1].Value);
+            phone.TapAbove("label: Hotels in Puri");
             Assert.StartsWith("=== Hotels ===", phone.Screen);
             Assert.Equal(new[] { "Sea Breeze", "Temple View" }, Regex.Matches(phone.Screen, @"image: https://markets.example/mobile/town/hotels/\w+\.jpg\nlabel: (.*)").Select(m => m.Groups[1].Value));
-            phone.Command("tap 1");
+            phone.TapAbove("call1.png");
             Assert.EndsWith("open: tel:+911\n", phone.Printed);
-            phone.Tap("frame", "label: Near the temple");
+            phone.TapAbove("call1.png", "label: Near the temple");
             Assert.EndsWith("open: tel:+921\n", phone.Printed);
+            Assert.Equal("=== LocationPage ===\nlabel: Shri Jagannath Temple, Puri\nweb: https://placeview.example/locationview/Default.aspx?sldeno=PuriLocation2\n",
+                phone.TapAbove("locations.png", "label: Near the temple"));
         }
     }
 }

@@ -20,6 +20,17 @@ namespace SelsaNix.Tests
                 phone.Tap("Details (PuriLocation22)"));
         }
 
+        [Fact] // J8, J9
+        public void PuriImageOpensItsDetailsAndTheChatImageOpensTheChat()
+        {
+            using var phone = new PhoneSession();
+            Assert.Equal("=== PageDetails ===\nlabel: Puri Sea Beach\nweb: https://portal.example/webview/Default.aspx?sldeno=PuriLocation3\n",
+                phone.Tap("image: PuriLocation3"));
+            phone.Command("back");
+            phone.Tap("image: https://media.example/mobile/common/wchat.jpg");
+            Assert.EndsWith("whatsapp: +910000000000 Jai Jagannath: \n", phone.Printed);
+        }
+
         [Fact]
         public void ShareOfAnUnknownSightSharesEmptyTexts()
         {
@@ -45,6 +56,28 @@ namespace SelsaNix.Tests
             phone.Command("back");
             Assert.Equal("=== PageDetails ===\nlabel: Lingaraja Temple\nweb: https://portal.example/webview/Default.aspx?sldeno=BhubaneswarShare4\n",
                 phone.Tap("Details (BhubaneswarShare4)"));
+        }
+    
+        [Fact] // J13
+        public void CuttackSightSharesAndItsImageOpensItsDetails()
+        {
+            using var phone = new PhoneSession();
+            phone.Tap("Show >>", "label: Netaji Birth Place Museum");
+            phone.Tap("Share (CuttackShare6)");
+            Assert.EndsWith("share: Cuttack Chandi Mandir https://tourguide.example/CuttackChandiMandir.aspx\n", phone.Printed);
+            Assert.Equal("=== PageDetails ===\nlabel: \nweb: https://portal.example/webview/Default.aspx?sldeno=CuttackDetails2\n",
+                phone.Tap("image: CuttackDetails2"));
+        }
+
+        [Fact] // J14
+        public void NearbySightSharesAndOpensItsDetails()
+        {
+            using var phone = new PhoneSession();
+            phone.Tap("Show >>", "label: Konark");
+            phone.Tap("Share (NearbyPlacesShare4)");
+            Assert.EndsWith("share: Dhauli Shanti Stupa https://tourguide.example/DhauliShantiStupa.aspx\n", phone.Printed);
+            Assert.Equal("=== PageDetails ===\nlabel: \nweb: https://portal.example/webview/Default.aspx?sldeno=NearbyPlacesDetails5\n",
+                phone.Tap("Details (NearbyPlacesDetails5)"));
         }
     }
 }
