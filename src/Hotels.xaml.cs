@@ -18,7 +18,7 @@ namespace SelsaNix
         {
             InitializeComponent();
             // Not awaited. The page shows at once and fills in when the response arrives, and load
-            // errors are swallowed inside.
+            // errors are shown in an alert inside.
             GetHotelList();
         }
 
@@ -29,8 +29,8 @@ namespace SelsaNix
         private async void GetHotelList()
         {
             string chooseCatergoryUrl = App.ServiceUrl("https://api.appvendor.example/api/templeguide/GetHotelList");
-            // Responses larger than 256000 bytes fail to buffer. The failure is caught below and
-            // leaves no hotels shown.
+            // Responses larger than 256000 bytes fail to buffer. The failure is caught and shown
+            // below and leaves no hotels shown.
             var client = new HttpClient() { BaseAddress = new Uri(chooseCatergoryUrl), MaxResponseContentBufferSize = 256000 };
 
             try
@@ -44,8 +44,8 @@ namespace SelsaNix
                 var testString = Encoding.UTF8.GetString(contentContent);
 
                 // Drops the first character and the last five of the body, so a 100-character body
-                // leaves 94 characters to parse. A body shorter than six characters throws here,
-                // and the catch below leaves the grid empty.
+                // leaves 94 characters to parse. A body shorter than six characters (no hotels)
+                // throws here, and the catch below leaves the grid empty with no message.
                 testString = testString.Substring(1);
                 testString = testString.Substring(0, testString.Length - 5);
 
@@ -62,7 +62,7 @@ namespace SelsaNix
                 {
                     var row = Lines[x];
                     // A record with fewer than seven fields throws when a missing index is read.
-                    // That ends the loop, but hotels already added stay on screen.
+                    // That ends the loop with an alert, but hotels already added stay on screen.
                     var columns = row.Split(new[] { wordSeparator }, StringSplitOptions.None);
                     // Trimmed so stray whitespace around the file name does not end up in the
                     // image URL.
@@ -264,8 +264,14 @@ namespace SelsaNix
                     j++;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (!(ex is ArgumentOutOfRangeException))
+                    await DisplayAlert("Error", ex.Message, "OK");
+            }
+            finally
+            {
+                client.Dispose();
             }
         }
 

@@ -332,8 +332,8 @@ namespace SelsaNix
         {
             string baseUri = App.ServiceUrl("https://api.shrine-service.example/api/purilord/GetNewEventList");
 
-            // A response over 256000 bytes makes the read throw, and the catch below then leaves
-            // the grid empty.
+            // A response over 256000 bytes makes the read throw, and the catch below then shows
+            // the error and leaves the grid empty.
             HttpClient client = new HttpClient
             {
                 BaseAddress = new Uri(baseUri),
@@ -354,8 +354,8 @@ namespace SelsaNix
                 // The body has one wrapping character at the front and five at the end that are
                 // not part of the records, so they are cut before splitting.
                 s = s.Substring(1);
-                // A body of fewer than six characters makes this throw, and the catch below then
-                // leaves the grid empty.
+                // A body of fewer than six characters (no events) makes this throw, and the catch
+                // below then leaves the grid empty with no message.
                 s = s.Substring(0, s.Length - 5);
                 // Records are separated by "+##+" and fields within a record by "-!!-".
                 string[] stringSeparators = new string[] { "+##+" };
@@ -373,7 +373,7 @@ namespace SelsaNix
                     // image at .../mobile/puri/rath.jpg.
                     string[] SubBlock = result[i].Split(stringSeparators1, StringSplitOptions.None);
                     // A record with fewer than three fields throws here, and the catch stops the
-                    // loop, so cards added before it stay on the page.
+                    // loop and says so, while cards added before it stay on the page.
                     string imgsrc = $"https://www.shrine-portal.example/mobile/puri/" + SubBlock[2].Trim() + ".jpg";
                     var img = new Image
                     {
@@ -439,7 +439,12 @@ namespace SelsaNix
             }
             catch (Exception ex)
             {
-
+                if (!(ex is ArgumentOutOfRangeException))
+                    await DisplayAlert("Error", ex.Message, "OK");
+            }
+            finally
+            {
+                client.Dispose();
             }
         }
 
@@ -470,9 +475,9 @@ namespace SelsaNix
                     if (lbl2.GetType() == typeof(Label))
                         lblCardNo = ((Label)lbl2).Text;
 
-                    var lbl3 = lblLayout[3];
-                    if (lbl3.GetType() == typeof(Label))
-                        imgsrc = ((Label)lbl3).Text;
+                    var lbl3 = lblLayout[0];
+                    if (lbl3.GetType() == typeof(Image))
+                        imgsrc = ((UriImageSource)((Image)lbl3).Source).Uri.ToString();
 
 
                 }
@@ -702,8 +707,20 @@ namespace SelsaNix
             var content = new StringContent(stringPayload, Encoding.UTF8, "application/json");
             HttpClient httpClient = new HttpClient();
             string uri = App.ServiceUrl("https://api.shrine-service.example/api/purilord/PostDeviceInfo");
-            var httpResponseMessage = await httpClient.PostAsync(uri, content);
-            var apiResponse = httpResponseMessage.Content.ReadAsStringAsync().Result;
+            // Nothing on screen rests on the post, so a failure such as no network is dropped
+            // rather than ending the app.
+            try
+            {
+                var httpResponseMessage = await httpClient.PostAsync(uri, content);
+                var apiResponse = httpResponseMessage.Content.ReadAsStringAsync().Result;
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                httpClient.Dispose();
+            }
         }
 
     }

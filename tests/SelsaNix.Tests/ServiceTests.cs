@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xamarin.Forms;
@@ -16,6 +18,13 @@ namespace SelsaNix.Tests
             Assert.Equal(2, phone.Home.FindByName<Grid>("MasterGridLayout").Children.Count);
             Assert.Contains("frame\n  image: https://www.shrine-portal.example/mobile/puri/rath.jpg\n  label: Rath Yatra\n  label: 12\n"
                 + "[3] frame\n  image: https://www.shrine-portal.example/mobile/puri/snana.jpg\n  label: Snana Purnima\n  label: 7\n", phone.Screen);
+
+            Exception thrown = null;
+            EventHandler<FirstChanceExceptionEventArgs> watch = (sender, e) => thrown ??= e.Exception;
+            AppDomain.CurrentDomain.FirstChanceException += watch;
+            phone.Command("tap 2");
+            AppDomain.CurrentDomain.FirstChanceException -= watch;
+            Assert.Null(thrown);
         }
 
         [Fact]
@@ -25,6 +34,26 @@ namespace SelsaNix.Tests
             using var phone = new PhoneSession();
             Assert.Empty(phone.Home.FindByName<Grid>("MasterGridLayout").Children);
             Assert.DoesNotContain("unhandled", phone.Printed);
+            Assert.DoesNotContain("alert", phone.Printed);
+        }
+
+        [Fact]
+        public void AServiceOutOfReachIsShownAndEndsNothing()
+        {
+            Environment.SetEnvironmentVariable("SELSANIX_SERVICE_URL", "http://127.0.0.1:1");
+            try
+            {
+                using var phone = new PhoneSession();
+                Assert.Empty(phone.Home.FindByName<Grid>("MasterGridLayout").Children);
+                Assert.Matches("^alert: Error: .+\n", phone.Printed);
+                Assert.DoesNotContain("unhandled", phone.Printed);
+                phone.TapAbove("label: Hotels in Puri");
+                Assert.Equal(2, Regex.Matches(phone.Printed, "alert: Error").Count);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SELSANIX_SERVICE_URL", null);
+            }
         }
 
         [Fact] // J11
