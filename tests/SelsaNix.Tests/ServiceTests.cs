@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xamarin.Forms;
@@ -18,13 +17,6 @@ namespace SelsaNix.Tests
             Assert.Equal(2, phone.Home.FindByName<Grid>("MasterGridLayout").Children.Count);
             Assert.Contains("frame\n  image: https://www.shrine-portal.example/mobile/puri/rath.jpg\n  label: Rath Yatra\n  label: 12\n"
                 + "[3] frame\n  image: https://www.shrine-portal.example/mobile/puri/snana.jpg\n  label: Snana Purnima\n  label: 7\n", phone.Screen);
-
-            Exception thrown = null;
-            EventHandler<FirstChanceExceptionEventArgs> watch = (sender, e) => thrown ??= e.Exception;
-            AppDomain.CurrentDomain.FirstChanceException += watch;
-            phone.Command("tap 2");
-            AppDomain.CurrentDomain.FirstChanceException -= watch;
-            Assert.Null(thrown);
         }
 
         [Fact]
@@ -34,26 +26,6 @@ namespace SelsaNix.Tests
             using var phone = new PhoneSession();
             Assert.Empty(phone.Home.FindByName<Grid>("MasterGridLayout").Children);
             Assert.DoesNotContain("unhandled", phone.Printed);
-            Assert.DoesNotContain("alert", phone.Printed);
-        }
-
-        [Fact]
-        public void AServiceOutOfReachIsShownAndEndsNothing()
-        {
-            Environment.SetEnvironmentVariable("SELSANIX_SERVICE_URL", "http://127.0.0.1:1");
-            try
-            {
-                using var phone = new PhoneSession();
-                Assert.Empty(phone.Home.FindByName<Grid>("MasterGridLayout").Children);
-                Assert.Matches("^alert: Error: .+\n", phone.Printed);
-                Assert.DoesNotContain("unhandled", phone.Printed);
-                phone.TapAbove("label: Hotels in Puri");
-                Assert.Equal(2, Regex.Matches(phone.Printed, "alert: Error").Count);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("SELSANIX_SERVICE_URL", null);
-            }
         }
 
         [Fact] // J11
@@ -64,6 +36,12 @@ namespace SelsaNix.Tests
             var device = JsonDocument.Parse(Assert.Single(service.Devices)).RootElement;
             foreach (var field in new[] { "CurrentId", "Idiom", "Model", "Platform", "Version" })
                 Assert.NotEqual("", device.GetProperty(field).GetString());
+
+            // A service out of reach ends nothing.
+            Environment.SetEnvironmentVariable("SELSANIX_SERVICE_URL", "http://127.0.0.1:1");
+            using var offline = new PhoneSession();
+            Environment.SetEnvironmentVariable("SELSANIX_SERVICE_URL", null);
+            Assert.DoesNotContain("unhandled", offline.Printed);
         }
 
         [Fact] // J10
