@@ -9,7 +9,7 @@ namespace SelsaNix.Tests
 {
     public class FlyoutTests
     {
-        [Fact] // J2, J3
+        [Fact]
         public void FlyoutOpensTheChatAndSharesTheApp()
         {
             using var phone = new PhoneSession();
@@ -38,7 +38,7 @@ namespace SelsaNix.Tests
             Assert.EndsWith("alert: Not Installed: Whatsapp Not Installed\n", phone.Printed);
         }
 
-        [Fact] // J4
+        [Fact]
         public void TownMenuPushesTheSameColouredTownPageEachTime()
         {
             using var phone = new PhoneSession();
@@ -54,7 +54,7 @@ namespace SelsaNix.Tests
             Assert.Same(town, phone.Phone.App.MainPage.Navigation.ModalStack.Last());
         }
 
-        [Fact] // J15
+        [Fact]
         public void BalasoreAndBaripadaShowTheirLabel()
         {
             using var phone = new PhoneSession();

@@ -9,7 +9,7 @@ namespace SelsaNix.Tests
 {
     public class ServiceTests
     {
-        [Fact] // J6
+        [Fact]
         public void HomeShowsOneCardPerEvent()
         {
             using var service = new ServiceStandIn("Rath Yatra\t12\trath\nSnana Purnima\t7\tsnana\n");
@@ -28,7 +28,7 @@ namespace SelsaNix.Tests
             Assert.DoesNotContain("unhandled", phone.Printed);
         }
 
-        [Fact] // J11
+        [Fact]
         public void HomePostsTheDeviceInfo()
         {
             using var service = new ServiceStandIn("");
@@ -44,7 +44,7 @@ namespace SelsaNix.Tests
             Assert.DoesNotContain("unhandled", offline.Printed);
         }
 
-        [Fact] // J10
+        [Fact]
         public void HotelsShowsOneCardPerHotelAndDialsItsNumbers()
         {
             using var service = new ServiceStandIn("", "Sea Breeze\tBy the beach\t-\t+911\t+912\tsea.jpg\tPuriLocation3\n"

@@ -6,7 +6,7 @@ namespace SelsaNix.Tests
 {
     public class SightTests
     {
-        [Fact] // J8
+        [Fact]
         public void PuriSightSharesAndOpensItsLocationAndDetails()
         {
             using var phone = new PhoneSession();
@@ -20,7 +20,7 @@ namespace SelsaNix.Tests
                 phone.Tap("Details (PuriLocation22)"));
         }
 
-        [Fact] // J8, J9
+        [Fact]
         public void PuriImageOpensItsDetailsAndTheChatImageOpensTheChat()
         {
             using var phone = new PhoneSession();
@@ -43,7 +43,7 @@ namespace SelsaNix.Tests
             Assert.Contains("share:  \n", phone.Printed);
         }
 
-        [Fact] // J12
+        [Fact]
         public void BhubaneswarSightSharesAndOpensItsLocationAndDetails()
         {
             using var phone = new PhoneSession();
@@ -58,7 +58,7 @@ namespace SelsaNix.Tests
                 phone.Tap("Details (BhubaneswarShare4)"));
         }
     
-        [Fact] // J13
+        [Fact]
         public void CuttackSightSharesAndItsImageOpensItsDetails()
         {
             using var phone = new PhoneSession();
@@ -69,7 +69,7 @@ namespace SelsaNix.Tests
                 phone.Tap("image: CuttackDetails2"));
         }
 
-        [Fact] // J14
+        [Fact]
         public void NearbySightSharesAndOpensItsDetails()
         {
             using var phone = new PhoneSession();

@@ -7,7 +7,7 @@ namespace SelsaNix.Tests
 {
     public class StartTests
     {
-        [Fact] // J1
+        [Fact]
         public void StartShowsTheFlyoutAndThePuriHome()
         {
             using var phone = new PhoneSession();
@@ -18,7 +18,7 @@ namespace SelsaNix.Tests
             Assert.Equal(22, Regex.Matches(phone.Screen, @"button: Share \(PuriShare\d+\)").Count);
         }
 
-        [Fact] // J7
+        [Fact]
         public void EachCarouselShowsItsTownsAndOpensItsPage()
         {
             using var phone = new PhoneSession();
