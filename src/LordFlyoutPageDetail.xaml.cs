@@ -46,7 +46,7 @@ namespace SelsaNix
             };
             // This call is not awaited, so the constructor does not wait for it. The method
             // contains no await, so it runs to the end before the constructor returns.
-            PharseUrl();
+            ParseUrl();
 
             // GetEventList is async void, so it runs only up to its first await and the
             // constructor carries on building the carousels while the request is in flight.
@@ -55,34 +55,34 @@ namespace SelsaNix
 
             // Titles are paired by index with the file names in the next list, and the loop runs
             // over the titles' Count, so both lists must keep the same length and order.
-            List<string> imageUrlPuri = new List<string>
+            List<string> puriTitles = new List<string>
             {
                 "Konark",
                 "Chandrabhaga Beach",
                 "Chilika Lake",
                 "Kalijai Temple"
             };
-            List<string> imageUrlPuriPNG = new List<string>
+            List<string> puriImages = new List<string>
             {
                 "Konark.jpg",
                 "chandrabhaga_beach.jpg",
                 "chilika_Lake.jpg",
                 "kalijai_Temple.jpg",
             };
-            ObservableCollection<SlideModel> slideModels = new ObservableCollection<SlideModel>();
+            ObservableCollection<SlideModel> puriSlides = new ObservableCollection<SlideModel>();
 
             // The try around each slide means one failing item is skipped without stopping the
             // rest of the carousel.
-            for (int i = 0; i < imageUrlPuri.Count; i++)
+            for (int i = 0; i < puriTitles.Count; i++)
             {
                 try
                 {
                     SlideModel sm = new SlideModel()
                     {
-                        Title = imageUrlPuri[i],
-                        ImagePath = "https://www.shrine-portal.example/mobile/puri/nearby-places/" + imageUrlPuriPNG[i],
+                        Title = puriTitles[i],
+                        ImagePath = "https://www.shrine-portal.example/mobile/puri/nearby-places/" + puriImages[i],
                     };
-                    slideModels.Add(sm);
+                    puriSlides.Add(sm);
 
                 }
                 catch { }
@@ -90,7 +90,7 @@ namespace SelsaNix
             }
             // Puri sights come from the base nearby-places folder, while Bhubaneswar and Cuttack
             // use their own subfolders below.
-            TheCarousel.ItemsSource = slideModels;
+            TheCarousel.ItemsSource = puriSlides;
             TheCarousel.ItemTemplate = new DataTemplate(() =>
             {
                 var btn = new Button
@@ -135,9 +135,9 @@ namespace SelsaNix
 
                 return stackLayout;
             });
-            // These Bhubaneswar titles pair by index with imageUrlpng, so any insert or removal
-            // must be made in both lists.
-            List<string> imageUrl = new List<string>
+            // These Bhubaneswar titles pair by index with bhubaneswarImages, so any insert or
+            // removal must be made in both lists.
+            List<string> bhubaneswarTitles = new List<string>
             {
                 "Nandankanan Zoo",
                 "Dhauli Giri Hills",
@@ -146,7 +146,7 @@ namespace SelsaNix
                 "Ram Mandir",
                 "Mukteswara Temple"
             };
-            List<string> imageUrlpng = new List<string>
+            List<string> bhubaneswarImages = new List<string>
             {
                 "nandankanan.jpg",
                 "Dhauli.jpg",
@@ -155,24 +155,24 @@ namespace SelsaNix
                 "rammandir.jpg",
                 "mukteshwartemple.jpg"
             };
-            ObservableCollection<SlideModel> slideModels1 = new ObservableCollection<SlideModel>();
+            ObservableCollection<SlideModel> bhubaneswarSlides = new ObservableCollection<SlideModel>();
 
-            for (int i = 0; i < imageUrl.Count; i++)
+            for (int i = 0; i < bhubaneswarTitles.Count; i++)
             {
                 try
                 {
                     SlideModel sm = new SlideModel()
                     {
-                        Title = imageUrl[i],
-                        ImagePath = "https://www.shrine-portal.example/mobile/puri/nearby-places/bhubaneswar/"+ imageUrlpng[i],
+                        Title = bhubaneswarTitles[i],
+                        ImagePath = "https://www.shrine-portal.example/mobile/puri/nearby-places/bhubaneswar/"+ bhubaneswarImages[i],
                     };
-                    slideModels1.Add(sm);
+                    bhubaneswarSlides.Add(sm);
 
                 }
                 catch { }
 
             }
-            CarouselBBSR.ItemsSource = slideModels1;
+            CarouselBBSR.ItemsSource = bhubaneswarSlides;
             // The template lambda runs once per realized card, so each card gets its own button
             // and a fresh Clicked subscription.
             CarouselBBSR.ItemTemplate = new DataTemplate(() =>
@@ -221,8 +221,8 @@ namespace SelsaNix
                 return stackLayout;
             });
 
-            // These Cuttack titles pair by index with imageUrlpng2 in the same way.
-            List<string> imageUrl2 = new List<string>
+            // These Cuttack titles pair by index with cuttackImages in the same way.
+            List<string> cuttackTitles = new List<string>
             {
                 "Netaji Birth Place Museum",
                 "Odisha Maritime Museum",
@@ -231,7 +231,7 @@ namespace SelsaNix
                 "Barabati Stadium",
                 "Cuttack Chandi Mandir",
             };
-            List<string> imageUrlpng2 = new List<string>
+            List<string> cuttackImages = new List<string>
             {
                 "netajimuseum.jpg",
                 "maritime.jpg",
@@ -241,22 +241,22 @@ namespace SelsaNix
                 "cuttackchanditemple.jpg",
 
             };
-            ObservableCollection<SlideModel> slideModels2 = new ObservableCollection<SlideModel>();
+            ObservableCollection<SlideModel> cuttackSlides = new ObservableCollection<SlideModel>();
 
-            for (int i = 0; i < imageUrl2.Count; i++)
+            for (int i = 0; i < cuttackTitles.Count; i++)
             {
                 try
                 {
                     SlideModel sm = new SlideModel()
                     {
-                        Title = imageUrl2[i],
-                        ImagePath = "https://www.shrine-portal.example/mobile/puri/nearby-places/cuttack/" + imageUrlpng2[i],
+                        Title = cuttackTitles[i],
+                        ImagePath = "https://www.shrine-portal.example/mobile/puri/nearby-places/cuttack/" + cuttackImages[i],
                     };
-                    slideModels2.Add(sm);
+                    cuttackSlides.Add(sm);
                 }
                 catch { }
             }
-            CarouselCuttack.ItemsSource = slideModels2;
+            CarouselCuttack.ItemsSource = cuttackSlides;
             CarouselCuttack.ItemTemplate = new DataTemplate(CreateItemTemplate);
 
             // The hotel tile has no tap handling of its own, so it is made tappable here.
@@ -265,7 +265,7 @@ namespace SelsaNix
             HotelFrame.GestureRecognizers.Add(tapGestureRecognizer);
         }
 
-        public async Task PharseUrl()
+        public async Task ParseUrl()
         {
 
             Uri myUri = new Uri("https://shop.example/ecom/waspitemdetail-12", UriKind.Absolute);
@@ -273,9 +273,7 @@ namespace SelsaNix
             // Display parsed values.
             foreach (KeyValuePair<string, string> kvp in parsedValues)
             {
-                String key = kvp.Key;
-                String value = kvp.Value;
-                System.Diagnostics.Debug.WriteLine("Key : Value  {0}:{1}", key, value);
+                System.Diagnostics.Debug.WriteLine("Key : Value  {0}:{1}", kvp.Key, kvp.Value);
             }
 
 
@@ -358,23 +356,22 @@ namespace SelsaNix
                 // below then leaves the grid empty with no message.
                 s = s.Substring(0, s.Length - 5);
                 // Records are separated by "+##+" and fields within a record by "-!!-".
-                string[] stringSeparators = new string[] { "+##+" };
-                string[] stringSeparators1 = new string[] { "-!!-" };
-                string[] result;
-                result = s.Split(stringSeparators, StringSplitOptions.None);
+                string[] recordSeparators = new string[] { "+##+" };
+                string[] fieldSeparators = new string[] { "-!!-" };
+                string[] records = s.Split(recordSeparators, StringSplitOptions.None);
                 // xc never changes and yc increases, so the cards stack in one column, one row per
                 // record.
                 int xc = 0;
                 int yc = 0;
-                for (int i = 0; i < result.Length; i++)
+                for (int i = 0; i < records.Length; i++)
                 {
                     // Fields by position: 0 is the name, 1 is the number and 2 is the image file
                     // name without extension. For example, "Rath Yatra-!!-12-!!-rath" gives an
                     // image at .../mobile/puri/rath.jpg.
-                    string[] SubBlock = result[i].Split(stringSeparators1, StringSplitOptions.None);
+                    string[] fields = records[i].Split(fieldSeparators, StringSplitOptions.None);
                     // A record with fewer than three fields throws here, and the catch stops the
                     // loop and says so, while cards added before it stay on the page.
-                    string imgsrc = $"https://www.shrine-portal.example/mobile/puri/" + SubBlock[2].Trim() + ".jpg";
+                    string imgsrc = "https://www.shrine-portal.example/mobile/puri/" + fields[2].Trim() + ".jpg";
                     var img = new Image
                     {
                         Source = imgsrc,
@@ -387,7 +384,7 @@ namespace SelsaNix
 
                     var lbl_Name = new Label()
                     {
-                        Text = SubBlock[0],
+                        Text = fields[0],
                         FontSize = 20,
                         TextColor = Color.Black,
                         FontAttributes = FontAttributes.Bold,
@@ -398,7 +395,7 @@ namespace SelsaNix
 
                     var lbl_Number = new Label()
                     {
-                        Text = SubBlock[1],
+                        Text = fields[1],
                         FontSize = 20,
                         TextColor = Color.Black,
                         FontAttributes = FontAttributes.Bold,
@@ -457,27 +454,27 @@ namespace SelsaNix
             try
             {
                 // The cast assumes the handler is attached only to Frames, as GetEventList does.
-                Frame temp = ((Frame)sender);
+                var frame = (Frame)sender;
                 string lblName = string.Empty, lblCardNo = string.Empty, imgsrc = string.Empty;
 
-                var stkLayout = temp.Content;
+                var stkLayout = frame.Content;
                 // The exact type check means a subclass of StackLayout is not matched.
                 if (stkLayout.GetType() == typeof(StackLayout))
                 {
-                    var lblLayout = ((StackLayout)stkLayout).Children;
+                    var children = ((StackLayout)stkLayout).Children;
 
 
-                    var lbl1 = lblLayout[1];
+                    var lbl1 = children[1];
                     if (lbl1.GetType() == typeof(Label))
                         lblName = ((Label)lbl1).Text;
 
-                    var lbl2 = lblLayout[2];
+                    var lbl2 = children[2];
                     if (lbl2.GetType() == typeof(Label))
                         lblCardNo = ((Label)lbl2).Text;
 
-                    var lbl3 = lblLayout[0];
-                    if (lbl3.GetType() == typeof(Image))
-                        imgsrc = ((UriImageSource)((Image)lbl3).Source).Uri.ToString();
+                    var img = children[0];
+                    if (img.GetType() == typeof(Image))
+                        imgsrc = ((UriImageSource)((Image)img).Source).Uri.ToString();
 
 
                 }
@@ -494,8 +491,8 @@ namespace SelsaNix
         /// </summary>
         private void OnImageNameTapped(object sender, EventArgs args)
         {
-            Image temp = ((Image)sender);
-            Navigation.PushModalAsync(new PageDetails(temp.Source.ToString().Substring(6)));
+            var image = (Image)sender;
+            Navigation.PushModalAsync(new PageDetails(image.Source.ToString().Substring(6)));
         }
 
         /// <summary>
@@ -505,117 +502,117 @@ namespace SelsaNix
         private async void BtnShare_Clicked(object sender, EventArgs e)
         {
             var button = (Button)sender;
-            var ClassName = button.ClassId;
+            var classId = button.ClassId;
             string description = "";
             string uri = "";
             // ClassId must be non-null here. An id that matches no branch shares an empty
             // description and link.
-            if (ClassName.Equals("PuriShare1"))
+            if (classId.Equals("PuriShare1"))
             {
                 description = "SelsaNix, Puri, Odisha";
                 uri = "https://www.shrine-portal.example/selsanix.aspx";
             }
-            else if (ClassName.Equals("PuriShare2"))
+            else if (classId.Equals("PuriShare2"))
             {
                 description = "Shri Jagannath Temple, Puri";
                 uri = "https://www.shrine-portal.example/ShriJagannathTemple.aspx";
             }
-            else if (ClassName.Equals("PuriShare3"))
+            else if (classId.Equals("PuriShare3"))
             {
                 description = "Puri Sea Beach";
                 uri = "https://www.shrine-portal.example/SeaBeach.aspx";
             }
-            else if (ClassName.Equals("PuriShare4"))
+            else if (classId.Equals("PuriShare4"))
             {
                 description = "Gundicha Temple";
                 uri = "https://www.shrine-portal.example/GundichaTemple.aspx";
             }
-            else if (ClassName.Equals("PuriShare5"))
+            else if (classId.Equals("PuriShare5"))
             {
                 description = "Shri Bimala Shaktipeetha";
                 uri = "https://www.shrine-portal.example/ShriBimalaShaktipeetha.aspx";
             }
-            else if (ClassName.Equals("PuriShare6"))
+            else if (classId.Equals("PuriShare6"))
             {
                 description = "Puri Swargadwar";
                 uri = "https://www.shrine-portal.example/PuriSwargadwar.aspx";
             }
-            else if (ClassName.Equals("PuriShare7"))
+            else if (classId.Equals("PuriShare7"))
             {
                 description = "Sudarsan Crafts Museum";
                 uri = "https://www.shrine-portal.example/SudarsanCraftsMuseum.aspx";
             }
-            else if (ClassName.Equals("PuriShare8"))
+            else if (classId.Equals("PuriShare8"))
             {
                 description = "Narendra Pokhari";
                 uri = "https://www.shrine-portal.example/NarendraPokhari.aspx";
             }
-            else if (ClassName.Equals("PuriShare9"))
+            else if (classId.Equals("PuriShare9"))
             {
                 description = "Bedi Hanuman Temple";
                 uri = "https://www.shrine-portal.example/BediHanumanTemple.aspx";
             }
-            else if (ClassName.Equals("PuriShare10"))
+            else if (classId.Equals("PuriShare10"))
             {
                 description = "Lokanath Temple";
                 uri = "https://www.shrine-portal.example/LokanathTemple.aspx";
             }
-            else if (ClassName.Equals("PuriShare11"))
+            else if (classId.Equals("PuriShare11"))
             {
                 description = "Mausi Maa Temple Puri";
                 uri = "https://www.shrine-portal.example/MausiMaaTemplePuri.aspx";
             }
-            else if (ClassName.Equals("PuriShare12"))
+            else if (classId.Equals("PuriShare12"))
             {
                 description = "Govardhan Peetham Sankaracharya Mutt";
                 uri = "https://www.shrine-portal.example/GovardhanPeethamSankaracharyaMutt.aspx";
             }
-            else if (ClassName.Equals("PuriShare13"))
+            else if (classId.Equals("PuriShare13"))
             {
                 description = "Sakhi Gopal Temple";
                 uri = "https://www.shrine-portal.example/SakhiGopalTemple.aspx";
             }
-            else if (ClassName.Equals("PuriShare14"))
+            else if (classId.Equals("PuriShare14"))
             {
                 description = "Atharanala Bridge";
                 uri = "https://www.shrine-portal.example/AtharanalaBridge.aspx";
             }
-            else if (ClassName.Equals("PuriShare15"))
+            else if (classId.Equals("PuriShare15"))
             {
                 description = "Gurudwara Arati Sahib";
                 uri = "https://www.shrine-portal.example/GurudwaraAratiSahib.aspx";
             }
-            else if (ClassName.Equals("PuriShare16"))
+            else if (classId.Equals("PuriShare16"))
             {
                 description = "Mahatma Gandhi Park";
                 uri = "https://www.shrine-portal.example/MahatmaGandhiPark.aspx";
             }
-            else if (ClassName.Equals("PuriShare17"))
+            else if (classId.Equals("PuriShare17"))
             {
                 description = "Light House Beach";
                 uri = "https://www.shrine-portal.example/LightHouseBeach.aspx";
             }
-            else if (ClassName.Equals("PuriShare18"))
+            else if (classId.Equals("PuriShare18"))
             {
                 description = "Siruli Mohavir Temple";
                 uri = "https://www.shrine-portal.example/SiruliMohavirTemple.aspx";
             }
-            else if (ClassName.Equals("PuriShare19"))
+            else if (classId.Equals("PuriShare19"))
             {
                 description = "Harachandi Temple";
                 uri = "https://www.shrine-portal.example/HarachandiTemple.aspx";
             }
-            else if (ClassName.Equals("PuriShare20"))
+            else if (classId.Equals("PuriShare20"))
             {
                 description = "Markendeya Tank";
                 uri = "https://www.shrine-portal.example/MarkendeyaTank.aspx";
             }
-            else if (ClassName.Equals("PuriShare21"))
+            else if (classId.Equals("PuriShare21"))
             {
                 description = "Tota Gopinath Temple";
                 uri = "https://www.shrine-portal.example/TotaGopinathTemple.aspx";
             }
-            else if (ClassName.Equals("PuriShare22"))
+            else if (classId.Equals("PuriShare22"))
             {
                 description = "Swetaganga Tank";
                 uri = "https://www.shrine-portal.example/SwetagangaTank.aspx";
@@ -632,8 +629,8 @@ namespace SelsaNix
         private void BtnLocation_Clicked(object sender, EventArgs e)
         {
             var button = (Button)sender;
-            var ClassName = button.ClassId;
-            Navigation.PushModalAsync(new LocationPage(ClassName));
+            var classId = button.ClassId;
+            Navigation.PushModalAsync(new LocationPage(classId));
         }
 
         /// <summary>
@@ -642,8 +639,8 @@ namespace SelsaNix
         private void BtnDetails_Clicked(object sender, EventArgs e)
         {
             var button = (Button)sender;
-            var ClassName = button.ClassId;
-            Navigation.PushModalAsync(new PageDetails(ClassName));
+            var classId = button.ClassId;
+            Navigation.PushModalAsync(new PageDetails(classId));
         }
 
         private void BtnNearByPlaces_Clicked(object sender, EventArgs e)
