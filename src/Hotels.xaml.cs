@@ -28,26 +28,26 @@ namespace SelsaNix
         /// </summary>
         private async void GetHotelList()
         {
-            string chooseCatergoryUrl = App.ServiceUrl("https://api.appvendor.example/api/templeguide/GetHotelList");
+            string hotelListUrl = App.ServiceUrl("https://api.appvendor.example/api/templeguide/GetHotelList");
             // Responses larger than 256000 bytes fail to buffer. The failure is caught and shown
             // below and leaves no hotels shown.
-            var client = new HttpClient() { BaseAddress = new Uri(chooseCatergoryUrl), MaxResponseContentBufferSize = 256000 };
+            var client = new HttpClient() { BaseAddress = new Uri(hotelListUrl), MaxResponseContentBufferSize = 256000 };
 
             try
             {
                 // Cleared before the request so the grid only ever holds rows from this response,
                 // even if nothing loads.
                 HotelGridLayout.Children.Clear();
-                HttpResponseMessage response = await client.GetAsync(chooseCatergoryUrl);
+                HttpResponseMessage response = await client.GetAsync(hotelListUrl);
                 response.EnsureSuccessStatusCode();
-                var contentContent = response.Content.ReadAsByteArrayAsync().Result;
-                var testString = Encoding.UTF8.GetString(contentContent);
+                var bytes = response.Content.ReadAsByteArrayAsync().Result;
+                var body = Encoding.UTF8.GetString(bytes);
 
                 // Drops the first character and the last five of the body, so a 100-character body
                 // leaves 94 characters to parse. A body shorter than six characters (no hotels)
                 // throws here, and the catch below leaves the grid empty with no message.
-                testString = testString.Substring(1);
-                testString = testString.Substring(0, testString.Length - 5);
+                body = body.Substring(1);
+                body = body.Substring(0, body.Length - 5);
 
                 string[] lineSeparator = new string[] { "+##+" };
                 string wordSeparator = "-!!-";
@@ -55,7 +55,7 @@ namespace SelsaNix
                 // Records are separated by "+##+" and fields by "-!!-". Field 0 is the name, 1 the
                 // details, 3 and 4 the two call numbers, 5 the image file name and 6 the value
                 // held under the third button.
-                string[] Lines = testString.Split(lineSeparator, StringSplitOptions.None);
+                string[] Lines = body.Split(lineSeparator, StringSplitOptions.None);
                 int i = 0;
                 int j = 0;
                 for (int x = 0; x < Lines.Length; x++)
@@ -124,7 +124,7 @@ namespace SelsaNix
                     };
 
 
-                    Label lblTemp4 = new Label
+                    Label lblTemp3 = new Label
                     {
                         Text = columns[6],
                         IsVisible = false
@@ -163,7 +163,7 @@ namespace SelsaNix
 
 
                     image_button_container3.Children.Add(imgb3);
-                    image_button_container3.Children.Add(lblTemp4);
+                    image_button_container3.Children.Add(lblTemp3);
 
                     Frame frame1 = new Frame
                     {
@@ -250,7 +250,7 @@ namespace SelsaNix
                     container.Children.Add(label2);
                     container.Children.Add(grid);
 
-                    Frame framel = new Frame
+                    Frame hotelFrame = new Frame
                     {
                         Content = container,
                         BackgroundColor = Color.White,
@@ -260,7 +260,7 @@ namespace SelsaNix
 
                     // i never changes and j rises once per record, so hotels stack in a single
                     // column, one row each, in response order.
-                    HotelGridLayout.Children.Add(framel, i, j);
+                    HotelGridLayout.Children.Add(hotelFrame, i, j);
                     j++;
                 }
             }
