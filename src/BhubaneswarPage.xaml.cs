@@ -21,67 +21,67 @@ namespace SelsaNix
         {
             // The cast means this handler may only be attached to Buttons.
             var btnShare = (Button)sender;
-            string title = btnShare.ClassId;
+            string classId = btnShare.ClassId;
             string hName = "";
             string loca = "";
             // Equals here is ordinal and case-sensitive, so "BhubaneswarShare1" never matches
             // "BhubaneswarShare10"; a null ClassId throws before any branch is tested.
-            if (title.Equals("BhubaneswarShare1"))
+            if (classId.Equals("BhubaneswarShare1"))
             {
                 hName = "Nandankanan Zoological Park";
                 loca = "https://tourguide.example/NandankananZoologicalPark.aspx";
             }
-            else if (title.Equals("BhubaneswarShare2"))
+            else if (classId.Equals("BhubaneswarShare2"))
             {
                 hName = "Dhauli Giri Hills";
                 loca = "https://tourguide.example/DhauliShantiStupa.aspx";
             }
-            else if (title.Equals("BhubaneswarShare3"))
+            else if (classId.Equals("BhubaneswarShare3"))
             {
                 hName = "Museum of Tribal Arts and Artifacts";
                 loca = "https://tourguide.example/TribalArtsMuseum.aspx";
             }
-            else if (title.Equals("BhubaneswarShare4"))
+            else if (classId.Equals("BhubaneswarShare4"))
             {
                 hName = "Lingaraja Temple";
                 loca = "https://tourguide.example/LingarajTemple.aspx";
             }
-            else if (title.Equals("BhubaneswarShare5"))
+            else if (classId.Equals("BhubaneswarShare5"))
             {
                 hName = "Khandagiri Caves";
                 loca = "https://tourguide.example/KhandagiriCaves.aspx";
             }
-            else if (title.Equals("BhubaneswarShare6"))
+            else if (classId.Equals("BhubaneswarShare6"))
             {
                 hName = "Ram Mandir";
                 loca = "https://tourguide.example/RamMandirBhubaneswar.aspx";
             }
-            else if (title.Equals("BhubaneswarShare7"))
+            else if (classId.Equals("BhubaneswarShare7"))
             {
                 hName = "Mukteswara Temple";
                 loca = "https://tourguide.example/MukteswarTemple.aspx";
             }
-            else if (title.Equals("BhubaneswarShare8"))
+            else if (classId.Equals("BhubaneswarShare8"))
             {
                 hName = "Rajarani Temple";
                 loca = "https://tourguide.example/RajaraniTemple.aspx";
             }
-            else if (title.Equals("BhubaneswarShare9"))
+            else if (classId.Equals("BhubaneswarShare9"))
             {
                 hName = "Odisha State Museum";
                 loca = "https://tourguide.example/OdishaStateMuseum.aspx";
             }
-            else if (title.Equals("BhubaneswarShare10"))
+            else if (classId.Equals("BhubaneswarShare10"))
             {
                 hName = "ISKCON Temple";
                 loca = "https://tourguide.example/IskonTempleBhubaneswar.aspx";
             }
-            else if (title.Equals("BhubaneswarShare11"))
+            else if (classId.Equals("BhubaneswarShare11"))
             {
                 hName = "Kalinga Stadium";
                 loca = "https://tourguide.example/KalingaStadium.aspx";
             }
-            else if (title.Equals("BhubaneswarShare12"))
+            else if (classId.Equals("BhubaneswarShare12"))
             {
                 hName = "Parasurameswara Temple";
                 loca = "https://tourguide.example/ParsurameswaraTemple.aspx";

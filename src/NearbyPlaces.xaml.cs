@@ -15,35 +15,35 @@ namespace SelsaNix
 
         async void BtnShare_Clicked(System.Object sender, System.EventArgs e)
         {
-            string title = ((Button)sender).ClassId;
+            string classId = ((Button)sender).ClassId;
             string hName = "";
             string loca = "";
-            if (title.Equals("NearbyPlacesShare1"))
+            if (classId.Equals("NearbyPlacesShare1"))
             {
                 hName = "Konark Sun Temple";
                 loca = "https://tourguide.example/KonarkSunTemple.aspx";
             }
-            else if (title.Equals("NearbyPlacesShare2"))
+            else if (classId.Equals("NearbyPlacesShare2"))
             {
                 hName = "Chandrabhaga beach";
                 loca = "https://tourguide.example/ChandrabhagaBeach.aspx";
             }
-            else if (title.Equals("NearbyPlacesShare3"))
+            else if (classId.Equals("NearbyPlacesShare3"))
             {
                 hName = "Nandankanan Zoological Park";
                 loca = "https://tourguide.example/NandankananZoologicalPark.aspx";
             }
-            else if (title.Equals("NearbyPlacesShare4"))
+            else if (classId.Equals("NearbyPlacesShare4"))
             {
                 hName = "Dhauli Shanti Stupa";
                 loca = "https://tourguide.example/DhauliShantiStupa.aspx";
             }
-            else if (title.Equals("NearbyPlacesShare5"))
+            else if (classId.Equals("NearbyPlacesShare5"))
             {
                 hName = "Chilika Lake";
                 loca = "https://tourguide.example/ChilikaLake.aspx";
             }
-            else if (title.Equals("NearbyPlacesShare6"))
+            else if (classId.Equals("NearbyPlacesShare6"))
             {
                 hName = "Kalijai Temple";
                 loca = "https://tourguide.example/KalijaiTemple.aspx";
